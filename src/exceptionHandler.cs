@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class exceptionHandler : MonoBehaviour {
+
+	void Awake () {
+	}
+	
+	void HandleException (string condition, string stackTrace, LogType type) {
+	    // Only LogType.Exception entries produce a log; every other type is ignored.
+	    if (type == LogType.Exception) {
+			Debug.Log("EXCEPTION happened in handler");
+		}
+	}
+}

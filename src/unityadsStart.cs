@@ -1,0 +1,12 @@
+using UnityEngine;
+
+/// <summary>
+/// Start is empty, so this component does nothing at runtime.
+/// </summary>
+public class unityadsStart : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+		
+	}
+}
