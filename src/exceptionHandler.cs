@@ -3,6 +3,7 @@ using UnityEngine;
 public class exceptionHandler : MonoBehaviour {
 
 	void Awake () {
+		Application.logMessageReceived += HandleException;
 	}
 	
 	void HandleException (string condition, string stackTrace, LogType type) {

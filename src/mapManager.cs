@@ -152,6 +152,7 @@ public class mapManager : MonoBehaviour {
 	
 	public void pauseMap()
 	{
+		returnButton.Instance.ImInPaused();
 		pausePanel.SetActive(true);
 		gameGUI.SetActive(false);
 		
@@ -169,6 +170,7 @@ public class mapManager : MonoBehaviour {
 	
 	public void unpauseMap()
 	{
+		returnButton.Instance.ImInGamePlay();
 		Show_Admob_Banner();
 		
 		pausePanel.SetActive(false);

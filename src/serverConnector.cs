@@ -12,6 +12,15 @@ public class serverConnector : MonoBehaviour {
 
 	public static serverConnector Instance;
 
+	void Awake () {
+		Instance = this;
+	}
+
+	void Start () {
+		StartCoroutine(CheckAdNumberCount());
+		StartCoroutine(CheckRateNumberCount());
+	}
+
 	IEnumerator CheckAdNumberCount () {
 		
 		WWW www = new WWW(adShowsCounterURL);
