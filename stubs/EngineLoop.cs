@@ -74,6 +74,7 @@ namespace UnityEngine
             Input.Clear();
             PlayerPrefs.DeleteAll();
             Application.openedURLs.Clear();
+            Application.ClearHandlers();
             AndroidJavaObject.InstalledPackages.Clear();
             SceneManagement.SceneManager.ClearHandlers();
         }

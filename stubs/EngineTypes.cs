@@ -199,6 +199,8 @@ namespace UnityEngine
             EngineHost.quit = true;
         }
 
+        internal static void ClearHandlers() { logMessageReceived = null; }
+
         internal static void RaiseLog(string condition, string stackTrace, LogType type)
         {
             var handler = logMessageReceived;
