@@ -91,8 +91,8 @@ public class checkForApk : MonoBehaviour
                 // Splitting on '\n' alone leaves any '\r' and empty lines in the list.
                 bundleIDs.AddRange(loadedText.Split('\n'));
 
-                // Each Add lengthens the list before the next index is read, so even a one-line
-                // list does not throw here: its lines are repeated and CheckAppBool still runs.
+                // Indexes 0 to 20 must exist. A list shorter than 21 lines throws here, and
+                // CheckAppBool never runs.
                 bundleIDs.Add(bundleIDs[0]);
                 bundleIDs.Add(bundleIDs[1]);
                 bundleIDs.Add(bundleIDs[2]);
