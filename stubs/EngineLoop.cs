@@ -137,7 +137,7 @@ namespace UnityEngine
         /// <summary>Runs frames for this many seconds of unscaled time.</summary>
         public static void Run(float seconds)
         {
-            int frames = (int)Math.Ceiling(seconds / FrameTime - 1e-6);
+            int frames = (int)Math.Ceiling(seconds / FrameTime - 1e-3);
             for (int i = 0; i < frames && !quit; i++) Frame();
         }
 
