@@ -64,10 +64,7 @@ namespace Firebase.RemoteConfig
             get
             {
                 long l;
-                if (long.TryParse(text, NumberStyles.Integer, CultureInfo.InvariantCulture, out l)) return l;
-                double d;
-                if (double.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out d)) return (long)d;
-                return 0;
+                return long.TryParse(text, NumberStyles.Integer, CultureInfo.InvariantCulture, out l) ? l : 0;
             }
         }
     }
@@ -103,12 +100,7 @@ namespace Firebase.RemoteConfig
         {
             string path = Environment.GetEnvironmentVariable(FileVariable);
             Dictionary<string, string> values = null;
-            if (!string.IsNullOrEmpty(path) && File.Exists(path))
-            {
-                try { values = ReadFile(path); }
-                catch (IOException) { values = null; }
-                catch (UnauthorizedAccessException) { values = null; }
-            }
+            if (!string.IsNullOrEmpty(path) && File.Exists(path)) values = ReadFile(path);
 
             lock (gate)
             {
@@ -175,7 +167,6 @@ namespace Firebase.RemoteConfig
             foreach (string raw in File.ReadAllLines(path))
             {
                 string line = raw.Trim();
-                if (line.Length == 0 || line.StartsWith("#")) continue;
                 int eq = line.IndexOf('=');
                 if (eq <= 0) continue;
                 values[line.Substring(0, eq).Trim()] = line.Substring(eq + 1).Trim();
