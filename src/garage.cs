@@ -223,7 +223,7 @@ public class garage : MonoBehaviour {
         // The privacy panel opens on start until it has been accepted once.
         if (!PlayerPrefs.HasKey("GDPR_Accept"))
         {
-            if (!PlayerPrefs.HasKey("Steer_Arrows") || !PlayerPrefs.HasKey("Steer_Arrows"))
+            if (!PlayerPrefs.HasKey("Steer_Arrows") || !PlayerPrefs.HasKey("Steer_Tilt"))
             {
                 Open_GDPR_Panel();
             }
