@@ -39,6 +39,7 @@ namespace UnityEngine
         static string pendingScene;
         internal static bool quit;
         static long frameCount;
+        internal static int mainThread = Environment.CurrentManagedThreadId;
 
         internal class Routine
         {
@@ -59,6 +60,7 @@ namespace UnityEngine
         /// <summary>Clears the engine and the outside stand-ins for a new run.</summary>
         public static void Reset()
         {
+            mainThread = Environment.CurrentManagedThreadId;
             objects.Clear();
             destroyQueue.Clear();
             pendingScene = null;
@@ -110,6 +112,8 @@ namespace UnityEngine
         public static void Frame()
         {
             if (quit) return;
+            mainThread = Environment.CurrentManagedThreadId;
+            Application.DeliverOtherThreadLogs();
             frameCount++;
             Time.scaledTime += Time.deltaTime;
             var behaviours = ActiveBehaviours();

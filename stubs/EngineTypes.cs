@@ -199,12 +199,31 @@ namespace UnityEngine
             EngineHost.quit = true;
         }
 
-        internal static void ClearHandlers() { logMessageReceived = null; }
+        internal static void ClearHandlers()
+        {
+            logMessageReceived = null;
+            Action dropped;
+            while (otherThreadLogs.TryDequeue(out dropped)) { }
+        }
 
+        static readonly System.Collections.Concurrent.ConcurrentQueue<Action> otherThreadLogs = new System.Collections.Concurrent.ConcurrentQueue<Action>();
+
+        /// <summary>As in Unity, handlers hear a log on the main thread: one from another thread waits for the next frame.</summary>
         internal static void RaiseLog(string condition, string stackTrace, LogType type)
         {
+            if (Environment.CurrentManagedThreadId != EngineHost.mainThread)
+            {
+                otherThreadLogs.Enqueue(() => RaiseLog(condition, stackTrace, type));
+                return;
+            }
             var handler = logMessageReceived;
             if (handler != null) handler(condition, stackTrace, type);
+        }
+
+        internal static void DeliverOtherThreadLogs()
+        {
+            Action deliver;
+            while (otherThreadLogs.TryDequeue(out deliver)) deliver();
         }
     }
 }

@@ -73,7 +73,7 @@ public class StartupTests : EngineTest
             Environment.SetEnvironmentVariable("FIREBASE_REMOTE_CONFIG", path);
             GarageScene.Build();
             EngineHost.Frame();
-            for (int i = 0; i < 500 && !Logs.Exists(l => l.StartsWith(lastLog)); i++) Thread.Sleep(10);
+            for (int i = 0; i < 500 && !Logs.Exists(l => l.StartsWith(lastLog)); i++) { Thread.Sleep(10); EngineHost.Frame(); }
             Assert.Contains(Logs, l => l.StartsWith(lastLog));
         }
         finally
