@@ -146,7 +146,6 @@ namespace UnityEngine
     {
         public Collision(GameObject other) { gameObject = other; }
         public GameObject gameObject { get; private set; }
-        public Collider collider { get { return gameObject.GetComponent<Collider>(); } }
     }
 
     public class Rigidbody : Component
@@ -160,11 +159,9 @@ namespace UnityEngine
     public class WWW : IDisposable
     {
         readonly Task<Tuple<string, string>> request;
-        public string url { get; private set; }
 
         public WWW(string url)
         {
-            this.url = url;
             request = Get(url);
         }
 

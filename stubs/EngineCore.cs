@@ -29,11 +29,6 @@ namespace UnityEngine
             return (Object[])result;
         }
 
-        public static T[] FindObjectsOfType<T>() where T : Object
-        {
-            return (T[])FindObjectsOfType(typeof(T));
-        }
-
         // As in Unity, a destroyed object compares equal to null.
         public static bool operator ==(Object a, Object b)
         {
@@ -249,9 +244,6 @@ namespace UnityEngine
             angle %= 360f;
             return angle < 0 ? angle + 360f : angle;
         }
-
-        public int childCount { get { return children.Count; } }
-        public Transform GetChild(int index) { return children[index]; }
 
         /// <summary>Finds a child by name, or by a path of names split by '/'.</summary>
         public Transform Find(string n)

@@ -24,7 +24,6 @@ namespace UnityEngine
         public static float timeScale = 1f;
         public static float time { get { return (float)scaledTime; } }
         public static float deltaTime { get { return EngineHost.FrameTime * timeScale; } }
-        public static float unscaledDeltaTime { get { return EngineHost.FrameTime; } }
         public static float timeSinceLevelLoad { get { return (float)(scaledTime - levelLoadTime); } }
     }
 
@@ -305,8 +304,6 @@ namespace UnityEngine.SceneManagement
 
         /// <summary>The current scene's objects end (OnDestroy runs) at the end of this frame and the named scene becomes active.</summary>
         public static void LoadScene(string sceneName) { EngineHost.RequestLoad(sceneName); }
-
-        public static void LoadScene(int buildIndex) { EngineHost.RequestLoad(EngineHost.sceneNames[buildIndex]); }
 
         public static AsyncOperation LoadSceneAsync(string sceneName)
         {

@@ -40,7 +40,7 @@ public abstract class EngineTest
         EngineHost.Frame();
     }
 
-    /// <summary>A new active object with a tag and, where asked, a component.</summary>
+    /// <summary>A new active object with a tag.</summary>
     protected static GameObject Obj(string name, string tag = "Untagged")
     {
         return new GameObject(name) { tag = tag };
