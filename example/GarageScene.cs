@@ -120,6 +120,8 @@ public static class GarageScene
         services.AddComponent<firebase_init_bfr>();
         services.AddComponent<timeInGame>();
         services.AddComponent<CompleteProject.Purchaser>();
+        services.AddComponent<destroyObjectsOnPurchase>().buyButton = Make("buy button", true, g.garageMenu);
+        services.AddComponent<exceptionHandler>();
         splash.AddComponent<splash_screen>().fakeSplash = Make("fake splash", true, splash);
         services.AddComponent<checkVer>().versionInSettings = version;
 

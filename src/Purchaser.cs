@@ -4,8 +4,8 @@ using UnityEngine.Purchasing;
 namespace CompleteProject
 {
 	/// <summary>
-	/// Outfit purchases. BuySkin_N buys the outfit numbered N, which is its skinsController index
-	/// + 1, under the product id "skin_N".
+	/// Outfit purchases and the removal of ads. BuySkin_N buys the outfit numbered N, which is its
+	/// skinsController index + 1, under the product id "skin_N".
 	/// </summary>
 	public class Purchaser : MonoBehaviour
 	{
@@ -71,6 +71,20 @@ namespace CompleteProject
 				}
 
 				skinsController.Instance.Skin_Checker();
+			}
+		}
+
+		/// <summary>
+		/// The buy panel's remove-ads purchase: a paid one saves UADS and hides the buy button; a
+		/// refused payment changes nothing.
+		/// </summary>
+		public void BuyRemoveAds()
+		{
+			if(BillingService.Purchase("remove_ads"))
+			{
+				PlayerPrefs.SetString("UADS", "uads");
+
+				destroyObjectsOnPurchase.Instance.ObjectsToDestroy();
 			}
 		}
 

@@ -49,6 +49,7 @@ public class garage : MonoBehaviour {
 
     public int timeLeftBike;
     public int timeLeftPolice;
+    int listPriceBike, listPricePolice;
 
     bool timeToUnlockBike;
     bool timeToUnlockPolice;
@@ -126,11 +127,12 @@ public class garage : MonoBehaviour {
         // Price on the inspector list is the play time needed to unlock, so the value left after
         // this is the time still missing. For example, a price of 60 with 45 stored as Time_InGame
         // leaves 15.
+        listPriceBike = cars[1].carPrice;
+        listPricePolice = cars[2].carPrice;
         timeLeftBike = cars[1].carPrice - PlayerPrefs.GetInt("Time_InGame");
         timeLeftPolice = cars[2].carPrice - PlayerPrefs.GetInt("Time_InGame");
         // The remaining time overwrites the price, so carPrice now means "time still missing" for
-        // the rest of this scene. Any later subtraction from it works on the reduced value, not
-        // the inspector one.
+        // the rest of this scene. The list prices are kept for CheckTimeAfterPurchase.
         cars[1].carPrice = timeLeftBike;
         cars[2].carPrice = timeLeftPolice;
 
@@ -1220,14 +1222,13 @@ public class garage : MonoBehaviour {
     }
 
     /// <summary>
-    /// This repeats Start's unlock math. Because carPrice already holds the remaining time, the
-    /// stored play time is taken off a second time. Unlike Start, it does not check the unlocked
-    /// flags.
+    /// This repeats Start's unlock math on the list prices Start kept. Unlike Start, it does not
+    /// check the unlocked flags.
     /// </summary>
     public void CheckTimeAfterPurchase()
     {
-        timeLeftBike = cars[1].carPrice - PlayerPrefs.GetInt("Time_InGame");
-        timeLeftPolice = cars[2].carPrice - PlayerPrefs.GetInt("Time_InGame");
+        timeLeftBike = listPriceBike - PlayerPrefs.GetInt("Time_InGame");
+        timeLeftPolice = listPricePolice - PlayerPrefs.GetInt("Time_InGame");
         cars[1].carPrice = timeLeftBike;
         cars[2].carPrice = timeLeftPolice;
 

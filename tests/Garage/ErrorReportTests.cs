@@ -20,4 +20,19 @@ public class ErrorReportTests : EngineTest
         Debug.LogError("an error, not an exception");
         Assert.Equal(reports, Logs.Count(l => l == Report));
     }
+
+    [Fact]
+    public void AfterTheGarageIsLoadedAgainAnExceptionIsReportedOnce()
+    {
+        GarageScene.Build();
+        EngineHost.Frame();
+        InScene("Garage");
+        GarageScene.Build();
+        EngineHost.Frame();
+        int reports = Logs.Count(l => l == Report);
+
+        Obj("version").AddComponent<checkVer>();   // its version Text was never set
+        EngineHost.Frame();
+        Assert.Equal(reports + 1, Logs.Count(l => l == Report));
+    }
 }

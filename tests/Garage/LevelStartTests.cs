@@ -68,6 +68,24 @@ public class LevelStartTests : EngineTest
         Assert.Equal("Desert", Scene());
     }
 
+    [Fact]
+    public void OnlyAPaidRemoveAdsPurchaseHidesTheBuyButtonAndTheInterstitial()
+    {
+        Open("Steer_Arrows");
+        CompleteProject.Purchaser.Instance.BuyRemoveAds();
+        Assert.False(PlayerPrefs.HasKey("UADS"));
+        Assert.True(GarageScene.Get("buy button").activeSelf);
+
+        UnityEngine.Purchasing.BillingService.ApproveNextPurchase("remove_ads");
+        CompleteProject.Purchaser.Instance.BuyRemoveAds();
+        Assert.True(PlayerPrefs.HasKey("UADS"));
+        Assert.False(GarageScene.Get("buy button").activeSelf);
+        garage.Instance.Race_Level();
+        EngineHost.Run(0.52f);
+        Assert.Equal(0, Ads());
+        Assert.Equal("Desert", Scene());
+    }
+
     [Theory]
     [InlineData("Race_Level", null)]
     [InlineData("Demolishion_Level", null)]

@@ -52,21 +52,26 @@ public class UnlockBikeTests : EngineTest
         Assert.Empty(GPautentication.unlockedAchievements);
     }
 
-    // The remaining time is reduced by the stored time once more (as its comment tells).
+    // Each tap takes the stored play time off the list price once, however often it is tapped.
     [Fact]
-    public void CheckTimeAfterPurchaseTakesThePlayTimeOffAgain()
+    public void CheckTimeAfterPurchaseTakesThePlayTimeOffTheListPrice()
     {
-        Open(1, 30);
-        Assert.Equal("30", Price().text);
+        Open(0, 0);
+        garage.Instance.right();
+        garage.Instance.right();
+        garage.Instance.GiveMe60Minutes();
+        garage.Instance.CheckTimeAfterPurchase();
         garage.Instance.CheckTimeAfterPurchase();
 
+        Assert.Equal("60", Price().text);
+        Assert.False(On("text_ready_unlock"));
+        garage.Instance.buyCar();
+        Assert.Equal(0, PlayerPrefs.GetInt("POLICE BIKE"));
+        garage.Instance.GiveMeMinutes();
+        garage.Instance.CheckTimeAfterPurchase();
         Assert.Equal("0", Price().text);
         Assert.True(On("text_ready_unlock"));
         Assert.False(On("text_notready_unlock") || On("raceButton"));
-        garage.Instance.right();
-        Assert.Equal("60", Price().text);
-        garage.Instance.buyCar();
-        Assert.Equal(0, PlayerPrefs.GetInt("POLICE BIKE"));
     }
 
     [Fact]
