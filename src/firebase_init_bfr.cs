@@ -30,7 +30,7 @@ public class firebase_init_bfr : MonoBehaviour
                 Debug.LogError(
                   "Could not resolve all Firebase dependencies: " + dependencyStatus);
             }
-        });
+        }, TaskScheduler.FromCurrentSynchronizationContext());
     }
 
     Firebase.DependencyStatus dependencyStatus = Firebase.DependencyStatus.UnavailableOther;
@@ -75,7 +75,7 @@ public class firebase_init_bfr : MonoBehaviour
         // throttle.
         Task fetchTask = FirebaseRemoteConfig.FetchAsync(
         System.TimeSpan.Zero);
-        return fetchTask.ContinueWith(FetchComplete);
+        return fetchTask.ContinueWith(FetchComplete, TaskScheduler.FromCurrentSynchronizationContext());
 
     }
 

@@ -28,7 +28,8 @@ public class splash_screen : MonoBehaviour {
             StartCoroutine(Custom_Stop()); // start the Custom Stop of the splashscreen.
         }
         else {
-            fakeSplash.SetActive(false);
+            if (fakeSplash != null)
+                fakeSplash.SetActive(false);
 
             if (fakeSplash == null) { // Prevent when the fake does not exist
                 StartCoroutine(Prevent());
@@ -65,6 +66,7 @@ public class splash_screen : MonoBehaviour {
 
     IEnumerator Prevent() {
         yield return new WaitForSeconds(2f);
-        fakeSplash.SetActive(false);
+        if (fakeSplash != null)
+            fakeSplash.SetActive(false);
     }
 }

@@ -5,6 +5,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 
 namespace UnityEngine
 {
@@ -39,6 +40,21 @@ namespace UnityEngine
         internal static bool quit;
         static long frameCount;
         internal static int mainThread = Environment.CurrentManagedThreadId;
+        static readonly MainThreadContext mainContext = new MainThreadContext();
+
+        /// <summary>As Unity's: work posted to the main thread's context runs there in the next frame.</summary>
+        class MainThreadContext : SynchronizationContext
+        {
+            public readonly System.Collections.Concurrent.ConcurrentQueue<Action> posted = new System.Collections.Concurrent.ConcurrentQueue<Action>();
+            public override void Post(SendOrPostCallback d, object state) { posted.Enqueue(() => d(state)); }
+        }
+
+        /// <summary>Unity's main-thread-only calls throw on any other thread.</summary>
+        internal static void MainThreadOnly(string call)
+        {
+            if (Environment.CurrentManagedThreadId != mainThread)
+                throw new InvalidOperationException(call + " can only be called from the main thread.");
+        }
 
         internal class Routine
         {
@@ -60,6 +76,8 @@ namespace UnityEngine
         public static void Reset()
         {
             mainThread = Environment.CurrentManagedThreadId;
+            Action dropped;
+            while (mainContext.posted.TryDequeue(out dropped)) { }
             objects.Clear();
             destroyQueue.Clear();
             pendingScene = null;
@@ -113,6 +131,9 @@ namespace UnityEngine
             if (quit) return;
             mainThread = Environment.CurrentManagedThreadId;
             Application.DeliverOtherThreadLogs();
+            SynchronizationContext.SetSynchronizationContext(mainContext);
+            Action work;
+            while (mainContext.posted.TryDequeue(out work)) work();
             frameCount++;
             Time.scaledTime += Time.deltaTime;
             var behaviours = ActiveBehaviours();

@@ -83,13 +83,14 @@ namespace UnityEngine
         public static void LogException(Exception e) { Write(e.GetType().Name + ": " + e.Message, e.StackTrace ?? "", LogType.Exception); }
     }
 
-    /// <summary>Saved settings, in memory. Safe to call from a Task continuation.</summary>
+    /// <summary>Saved settings, in memory. Main thread only, as in Unity.</summary>
     public static class PlayerPrefs
     {
         static readonly Dictionary<string, object> values = new Dictionary<string, object>();
 
         static T Get<T>(string key, T defaultValue)
         {
+            EngineHost.MainThreadOnly("PlayerPrefs.Get");
             lock (values)
             {
                 object v;
@@ -97,7 +98,7 @@ namespace UnityEngine
             }
         }
 
-        static void Set(string key, object value) { lock (values) values[key] = value; }
+        static void Set(string key, object value) { EngineHost.MainThreadOnly("PlayerPrefs.Set"); lock (values) values[key] = value; }
 
         public static int GetInt(string key, int defaultValue = 0) { return Get(key, defaultValue); }
         public static float GetFloat(string key, float defaultValue = 0f) { return Get(key, defaultValue); }
@@ -105,9 +106,9 @@ namespace UnityEngine
         public static void SetInt(string key, int value) { Set(key, value); }
         public static void SetFloat(string key, float value) { Set(key, value); }
         public static void SetString(string key, string value) { Set(key, value); }
-        public static bool HasKey(string key) { lock (values) return values.ContainsKey(key); }
-        public static void DeleteKey(string key) { lock (values) values.Remove(key); }
-        public static void DeleteAll() { lock (values) values.Clear(); }
+        public static bool HasKey(string key) { EngineHost.MainThreadOnly("PlayerPrefs.HasKey"); lock (values) return values.ContainsKey(key); }
+        public static void DeleteKey(string key) { EngineHost.MainThreadOnly("PlayerPrefs.DeleteKey"); lock (values) values.Remove(key); }
+        public static void DeleteAll() { EngineHost.MainThreadOnly("PlayerPrefs.DeleteAll"); lock (values) values.Clear(); }
         public static void Save() { }
     }
 
