@@ -40,10 +40,10 @@ namespace UnityEngine
         internal static bool quit;
         static long frameCount;
         internal static int mainThread = Environment.CurrentManagedThreadId;
-        static readonly MainThreadContext mainContext = new MainThreadContext();
+        internal static readonly MainThreadContext mainContext = new MainThreadContext();
 
         /// <summary>As Unity's: work posted to the main thread's context runs there in the next frame.</summary>
-        class MainThreadContext : SynchronizationContext
+        internal class MainThreadContext : SynchronizationContext
         {
             public readonly System.Collections.Concurrent.ConcurrentQueue<Action> posted = new System.Collections.Concurrent.ConcurrentQueue<Action>();
             public override void Post(SendOrPostCallback d, object state) { posted.Enqueue(() => d(state)); }
@@ -130,7 +130,6 @@ namespace UnityEngine
         {
             if (quit) return;
             mainThread = Environment.CurrentManagedThreadId;
-            Application.DeliverOtherThreadLogs();
             SynchronizationContext.SetSynchronizationContext(mainContext);
             Action work;
             while (mainContext.posted.TryDequeue(out work)) work();

@@ -91,14 +91,11 @@ namespace UnityEngine
         static T Get<T>(string key, T defaultValue)
         {
             EngineHost.MainThreadOnly("PlayerPrefs.Get");
-            lock (values)
-            {
-                object v;
-                return values.TryGetValue(key, out v) && v is T ? (T)v : defaultValue;
-            }
+            object v;
+            return values.TryGetValue(key, out v) && v is T ? (T)v : defaultValue;
         }
 
-        static void Set(string key, object value) { EngineHost.MainThreadOnly("PlayerPrefs.Set"); lock (values) values[key] = value; }
+        static void Set(string key, object value) { EngineHost.MainThreadOnly("PlayerPrefs.Set"); values[key] = value; }
 
         public static int GetInt(string key, int defaultValue = 0) { return Get(key, defaultValue); }
         public static float GetFloat(string key, float defaultValue = 0f) { return Get(key, defaultValue); }
@@ -106,9 +103,9 @@ namespace UnityEngine
         public static void SetInt(string key, int value) { Set(key, value); }
         public static void SetFloat(string key, float value) { Set(key, value); }
         public static void SetString(string key, string value) { Set(key, value); }
-        public static bool HasKey(string key) { EngineHost.MainThreadOnly("PlayerPrefs.HasKey"); lock (values) return values.ContainsKey(key); }
-        public static void DeleteKey(string key) { EngineHost.MainThreadOnly("PlayerPrefs.DeleteKey"); lock (values) values.Remove(key); }
-        public static void DeleteAll() { EngineHost.MainThreadOnly("PlayerPrefs.DeleteAll"); lock (values) values.Clear(); }
+        public static bool HasKey(string key) { EngineHost.MainThreadOnly("PlayerPrefs.HasKey"); return values.ContainsKey(key); }
+        public static void DeleteKey(string key) { EngineHost.MainThreadOnly("PlayerPrefs.DeleteKey"); values.Remove(key); }
+        public static void DeleteAll() { EngineHost.MainThreadOnly("PlayerPrefs.DeleteAll"); values.Clear(); }
         public static void Save() { }
     }
 
@@ -189,31 +186,18 @@ namespace UnityEngine
             EngineHost.quit = true;
         }
 
-        internal static void ClearHandlers()
-        {
-            logMessageReceived = null;
-            Action dropped;
-            while (otherThreadLogs.TryDequeue(out dropped)) { }
-        }
-
-        static readonly System.Collections.Concurrent.ConcurrentQueue<Action> otherThreadLogs = new System.Collections.Concurrent.ConcurrentQueue<Action>();
+        internal static void ClearHandlers() { logMessageReceived = null; }
 
         /// <summary>As in Unity, handlers hear a log on the main thread: one from another thread waits for the next frame.</summary>
         internal static void RaiseLog(string condition, string stackTrace, LogType type)
         {
             if (Environment.CurrentManagedThreadId != EngineHost.mainThread)
             {
-                otherThreadLogs.Enqueue(() => RaiseLog(condition, stackTrace, type));
+                EngineHost.mainContext.Post(_ => RaiseLog(condition, stackTrace, type), null);
                 return;
             }
             var handler = logMessageReceived;
             if (handler != null) handler(condition, stackTrace, type);
-        }
-
-        internal static void DeliverOtherThreadLogs()
-        {
-            Action deliver;
-            while (otherThreadLogs.TryDequeue(out deliver)) deliver();
         }
     }
 }
