@@ -18,13 +18,10 @@ public class ragdollDisable : MonoBehaviour {
 	void DisableRagdoll(bool active) 
 	{
 		Component[] rigidBodies = player.GetComponentsInChildren (typeof(Rigidbody));
-		Rigidbody rigidBodyAux;
 		foreach (Rigidbody com in rigidBodies) 
 		{
-			rigidBodyAux = (Rigidbody)com;
-			
-			rigidBodyAux.isKinematic = true;
-			Debug.Log(rigidBodyAux.isKinematic);
+			com.isKinematic = true;
+			Debug.Log(com.isKinematic);
 		}
 		
 		Component[] colliders = player.GetComponentsInChildren (typeof(Collider));

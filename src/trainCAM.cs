@@ -31,9 +31,9 @@ public class trainCAM : MonoBehaviour {
 
     void Train_On()
     {
-        CamMoto.gameObject.SetActive(false);
-        CamTrain.gameObject.SetActive(true);
-        UI_ButtonsSteering.gameObject.SetActive(false);
+        CamMoto.SetActive(false);
+        CamTrain.SetActive(true);
+        UI_ButtonsSteering.SetActive(false);
         _carPathScript.enabled = true;
         Train_Start();
         button_Train.SetActive(true);
@@ -47,9 +47,9 @@ public class trainCAM : MonoBehaviour {
     /// </summary>
     public void Train_Off()
     {
-        CamMoto.gameObject.SetActive(true);
-        CamTrain.gameObject.SetActive(false);
-        UI_ButtonsSteering.gameObject.SetActive(true);
+        CamMoto.SetActive(true);
+        CamTrain.SetActive(false);
+        UI_ButtonsSteering.SetActive(true);
         button_Train.SetActive(false);
         // Clearing the flag lets the next bike contact start another ride.
         isTrainOn = false;
