@@ -261,9 +261,9 @@ public class firebase_init_bfr : MonoBehaviour
     void RC_MAP_EXIT_ADS_NUMBER()
     {
 
-        long mapexitads_2 = FirebaseRemoteConfig.GetValue("rconf_bmr_ads_mapexit_count").LongValue;
+        long mapExitAdsCount = FirebaseRemoteConfig.GetValue("rconf_bmr_ads_mapexit_count").LongValue;
         // Stored as text, for example "4" with the default.
-        PlayerPrefs.SetString("RCONF_ADS_COUTN_BETWEEN_MAP_EXIT", "" + mapexitads_2);
+        PlayerPrefs.SetString("RCONF_ADS_COUTN_BETWEEN_MAP_EXIT", "" + mapExitAdsCount);
 
     }
 

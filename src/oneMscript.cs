@@ -10,7 +10,7 @@ public class oneMscript : MonoBehaviour {
 	float atmos;
 	float t =0;
 
-	bool stopupdate;
+	bool fadeAtmosphere;
 
 	public bool startScigacz;
 
@@ -41,7 +41,7 @@ public class oneMscript : MonoBehaviour {
 
 
 
-		if(stopupdate == true)
+		if(fadeAtmosphere == true)
 		{
 			// t grows 0.25 per second, so thickness fades from 1 to 0.53 over 4 s; Lerp clamps
 			// after that.
@@ -78,7 +78,7 @@ public class oneMscript : MonoBehaviour {
 		yield return new WaitForSeconds (4.5f);
 
 		PUFF.SetActive (true);
-		stopupdate = true;
+		fadeAtmosphere = true;
 
 		yield return new WaitForSeconds (0.45f);
 		musicobject.SetActive (true);

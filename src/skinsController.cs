@@ -100,7 +100,7 @@ public class skinsController : MonoBehaviour
 		// the outfit that needs no unlock.
 		selectedSkin = PlayerPrefs.GetInt ("selectedSkin");
 		// Hides whichever arrow would step past an end of the list.
-		leftRightButtonHandler (); 
+		upDownButtonHandler (); 
 		// Applies the confirmed outfit, not the browsed one. After browsing to a locked outfit and
 		// leaving, the next start labels that outfit while the character wears the confirmed one.
 		// Skin_Checker is not run here, so the select, buy, lock, video, race and buy-all widgets
@@ -117,7 +117,7 @@ public class skinsController : MonoBehaviour
 	/// "Up" moves toward index 0 and "down" toward 33. Any value below 1 hides the up arrow, and
 	/// only exactly 33 hides the down arrow.
 	/// </summary>
-	void leftRightButtonHandler ()
+	void upDownButtonHandler ()
 	{
 		if (selectedSkin < 1) {
 			upButton.SetActive (false);
@@ -138,7 +138,7 @@ public class skinsController : MonoBehaviour
 	public void Down_Arrow ()
 	{
 		// The range test looks at the stored index before the step. Keeping the result within 0–33
-		// rests on leftRightButtonHandler hiding this button at index 33.
+		// rests on upDownButtonHandler hiding this button at index 33.
 		if (PlayerPrefs.GetInt ("selectedSkin") >= 0 && PlayerPrefs.GetInt ("selectedSkin") <= 33) {
 			// Saved before anything is shown, so leaving the screen at any point keeps the last
 			// browsed index, even a locked one.
@@ -146,13 +146,13 @@ public class skinsController : MonoBehaviour
 			selectedSkin = PlayerPrefs.GetInt ("selectedSkin");
 			skinNumber.GetComponent<Text> ().text = skins [selectedSkin].skinNumber + "/34";
 			// Order matters here. PlayerPrefs must already hold the new index because Skin_Checker
-			// reads it from there, and the field must be set because leftRightButtonHandler reads
+			// reads it from there, and the field must be set because upDownButtonHandler reads
 			// the field.
 			Skin_Checker ();
-			leftRightButtonHandler ();
+			upDownButtonHandler ();
 			skinName.GetComponent<Text> ().text = "" + skins [selectedSkin].skinName;
 		} else {
-			SetMoto0IfException ();
+			SetSkin0IfException ();
 		}
 	}
 
@@ -169,10 +169,10 @@ public class skinsController : MonoBehaviour
 			// Same order rule as in Down_Arrow: both stores hold the new index before the preview
 			// and arrow refresh.
 			Skin_Checker ();
-			leftRightButtonHandler ();
+			upDownButtonHandler ();
 			skinName.GetComponent<Text> ().text = "" + skins [selectedSkin].skinName;
 		} else {
-			SetMoto0IfException ();
+			SetSkin0IfException ();
 		}
 	}
 
@@ -181,7 +181,7 @@ public class skinsController : MonoBehaviour
 	/// stored and cached index to 0 but refreshes only the name label. The number label, arrows,
 	/// widgets and material keep their previous state until the next arrow press.
 	/// </summary>
-	void SetMoto0IfException ()
+	void SetSkin0IfException ()
 	{
 		PlayerPrefs.SetInt ("selectedSkin", 0);
 		selectedSkin = 0;
