@@ -87,7 +87,7 @@ public class skinsControllerLevel : MonoBehaviour {
 		if (carNumber == 0) {
 			// Reading Renderer.materials hands back a new array of per-renderer material
 			// instances, not the live slots. Editing that array changes nothing on screen until
-			// line 64 assigns it back, so the read, edit and write-back must stay together.
+			// the write-back below assigns it, so the read, edit and write-back must stay together.
 			skins_mat = playerDodge_Renderer.GetComponent<Renderer>().materials;
 			skins_mat[0] = _skin_rocker;
 			// Index 1 needs at least two material slots on the chosen renderer; a mesh with a

@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 using Xunit;
 
-// L14 banner gap. The banner connector's state is static: each test sets it and puts it back.
+// Banner gap. The banner connector's state is static: each test sets it and puts it back.
 public class BannerSeparatorTests : EngineTest, IDisposable
 {
     public void Dispose()

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// L3 chosen vehicle and outfit in the level.
+// Chosen vehicle and outfit in the level.
 public class ChosenVehicleTests : EngineTest
 {
     [Theory]

@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// L9 police chase, L10 granny car.
+// Police chase, granny car.
 public class CrashTargetTests : EngineTest
 {
     static CarPath Driving(string name)

@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 using Xunit;
 
-// L12 blinking lights, L13 ragdoll off, L15 GIF canvas, L16 intro.
+// Blinking lights, ragdoll off, GIF canvas, intro.
 public class EffectsTests : EngineTest
 {
     static GameObject Child(GameObject parent, string name, bool active = true)

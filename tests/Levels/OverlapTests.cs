@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
 
-// L11 overlaps: spawned objects clearing each other, the stuck-bike lift, the respawn trigger.
+// Overlaps: spawned objects clearing each other, the stuck-bike lift, the respawn trigger.
 public class OverlapTests : EngineTest
 {
     [Theory]

@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// L17 race distance unlocks (BikeControl).
+// Race distance unlocks (BikeControl).
 public class RaceDistanceTests : EngineTest
 {
     static GameObject Ride()

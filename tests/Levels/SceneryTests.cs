@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 using Xunit;
 
-// L6 player, road and culling; L7 scenery cleanup, fade-in and the floating-origin reset.
+// Player, road and culling; scenery cleanup, fade-in and the floating-origin reset.
 public class SceneryTests : EngineTest
 {
     static GameObject player;

@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// L2 track manager, L4 coins, L5 hint triggers.
+// Track manager, coins, hint triggers.
 public class TrackManagerTests : EngineTest
 {
     static Manager Track()

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// L18 moving traffic and paths.
+// Moving traffic and paths.
 public class TrafficPathTests : EngineTest
 {
     static CarPath Path(bool train)

@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// L8 train ride.
+// Train ride.
 public class TrainRideTests : EngineTest
 {
     trainCAM train;
